@@ -59,7 +59,7 @@ public class Ace_IngameUiControl : MonoBehaviour
             {
             inGameNitrousCount = 4+PlayerPrefs.GetInt("Nitrous3");
             }
-        // No distance has been counted yet this run, so this mostly just shows the stored best.
+        // Shows the stored best; GameEnd stores this run's distance when it is longer.
         BestDistance();
       // Time.timeScale survives scene loads, and pause, Escape and level complete all leave it at
       // 0, so a reloaded scene would start frozen without this.
@@ -250,6 +250,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 
             // Stops the counters here and halts spawning in GameController.
             GameController.Static.isgameOver = true;
+            BestDistance();
             HudMenu.SetActive(false);
 
 

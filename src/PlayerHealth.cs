@@ -32,7 +32,7 @@ public class PlayerHealth : MonoBehaviour
 
 	}
 
-	void Onenable ()
+	void OnEnable ()
 	{
 		PlayerWeaponsComponent = GetComponent<PlayerWeapons> ();
 	}
