@@ -42,10 +42,10 @@ public static class CarPlayScene
         return source;
     }
 
-    /// <summary>A field the scene sets that its script keeps private.</summary>
-    static void SetSerialized(object target, string field, object value)
+    /// <summary>A field the scene sets, public or serialized private.</summary>
+    static void SetField(object target, string field, object value)
     {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
     }
 
     static GameObject Zombie(string name, GameObject prefabs, GameObject blood, GameObject deadZombie, bool legacyAnimation)
@@ -56,28 +56,10 @@ public static class CarPlayScene
         zombie.AddComponent<Renderer>();
         GameObject health = Make("health", zombie, new Vector3(0, 2.2f, 0));
         Image bar = health.AddComponent<Image>();
-        if (legacyAnimation)
-        {
-            damageSmartZombieController z = zombie.AddComponent<damageSmartZombieController>();
-            z.ZombieAnim = zombie.AddComponent<Animation>();
-            z.speed = 20f;
-            z.moveSpeed = 0.3f;
-            z.bloodEffect = blood;
-            z.DeadZombie = deadZombie;
-            SetSerialized(z, "health", health);
-            SetSerialized(z, "healthimage", bar);
-        }
-        else
-        {
-            SmartZombieController z = zombie.AddComponent<SmartZombieController>();
-            z.ZombieAnim = zombie.AddComponent<Animator>();
-            z.speed = 20f;
-            z.moveSpeed = 0.3f;
-            z.bloodEffect = blood;
-            z.DeadZombie = deadZombie;
-            SetSerialized(z, "health", health);
-            SetSerialized(z, "healthimage", bar);
-        }
+        MonoBehaviour z = legacyAnimation ? (MonoBehaviour)zombie.AddComponent<damageSmartZombieController>() : zombie.AddComponent<SmartZombieController>();
+        Behaviour animation = legacyAnimation ? (Behaviour)zombie.AddComponent<Animation>() : zombie.AddComponent<Animator>();
+        object[] fields = { "ZombieAnim", animation, "speed", 20f, "moveSpeed", 0.3f, "bloodEffect", blood, "DeadZombie", deadZombie, "health", health, "healthimage", bar };
+        for (int i = 0; i < fields.Length; i += 2) SetField(z, (string)fields[i], fields[i + 1]);
         return zombie;
     }
 

@@ -40,9 +40,7 @@ public class Playerselection : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("VehicleIndex", vehicleIndex);
                 }
-                PlayerSelectionMenu.SetActive(false);
-                currentequpmentmenu.SetActive(true);
-                vehicleMeshObjectParent.SetActive(false);
+                showEquipmentMenu();
                 break;
             case "Previous":
                 soundMain.sound.buttonClick();
@@ -58,11 +56,16 @@ public class Playerselection : MonoBehaviour
                 break;
             case "Back":
                 soundMain.sound.buttonClick();
-                PlayerSelectionMenu.SetActive(false);
-                currentequpmentmenu.SetActive(true);
-                vehicleMeshObjectParent.SetActive(false);
+                showEquipmentMenu();
                 break;
         }
+    }
+
+    void showEquipmentMenu()
+    {
+        PlayerSelectionMenu.SetActive(false);
+        currentequpmentmenu.SetActive(true);
+        vehicleMeshObjectParent.SetActive(false);
     }
 
     /// <summary>
