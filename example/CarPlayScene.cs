@@ -140,9 +140,10 @@ public static class CarPlayScene
         game.explosionPrefab = explosion;
         game.playerCars = new[] { Vehicle("Car0", prefabs, bullet, 10f), Vehicle("Car1", prefabs, bullet, 12f), Vehicle("Car2", prefabs, bullet, 14f) };
 
-        // The road: crossing the start of one piece moves the piece behind it ahead.
-        GameObject road1 = Make("Road1", scene, new Vector3(0, -1, 0));
-        GameObject road2 = Make("Road2", scene, new Vector3(0, -1, 100));
+        // The road: crossing the start of one piece moves the piece behind it ahead. The car starts
+        // halfway along the first piece.
+        GameObject road1 = Make("Road1", scene, new Vector3(0, -1, -50));
+        GameObject road2 = Make("Road2", scene, new Vector3(0, -1, 50));
         foreach (GameObject[] pair in new[] { new[] { road1, road2 }, new[] { road2, road1 } })
         {
             GameObject gate = Make("WayTrigger", pair[0], new Vector3(0, 1, 0));

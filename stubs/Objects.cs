@@ -9,7 +9,7 @@ namespace UnityEngine
     public class Object
     {
         static int lastId;
-        internal readonly int id = ++lastId;
+        internal int id = ++lastId;
         internal bool destroyed;
         string objectName = "";
 
@@ -34,7 +34,12 @@ namespace UnityEngine
         public override int GetHashCode() { return id; }
         public override string ToString() { return name; }
 
-        internal Object ShallowCopy() { return (Object)MemberwiseClone(); }
+        internal Object ShallowCopy()
+        {
+            Object copy = (Object)MemberwiseClone();
+            copy.id = ++lastId;
+            return copy;
+        }
 
         /// <summary>Takes effect at the end of the frame, or after t scaled seconds.</summary>
         public static void Destroy(Object obj, float t = 0f) { Engine.Destroy(obj, t); }
