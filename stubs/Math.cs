@@ -150,7 +150,6 @@ namespace UnityEngine
     {
         public float r, g, b, a;
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-        public Color(float r, float g, float b) : this(r, g, b, 1f) { }
         public static Color operator *(Color x, Color y) { return new Color(x.r * y.r, x.g * y.g, x.b * y.b, x.a * y.a); }
     }
 
@@ -168,7 +167,7 @@ namespace UnityEngine
 
     public struct LayerMask
     {
-        public int value;
+        int value;
         public static implicit operator int(LayerMask m) { return m.value; }
         public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
     }
@@ -181,7 +180,7 @@ namespace UnityEngine
 
     public class AnimationCurve
     {
-        public Keyframe[] keys;
+        readonly Keyframe[] keys;
         public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
 
         /// <summary>Straight lines between the keys; before the first and after the last key it holds.</summary>
