@@ -91,7 +91,7 @@ namespace UnityEngine
                 if (c is Behaviour b && b.live) Send(b, name, arg);
         }
 
-        internal static void SendMessage(GameObject g, string name, object value, bool hasValue)
+        internal static void SendMessage(GameObject g, string name, object value)
         {
             bool received = false;
             foreach (Component c in g.components.ToArray())

@@ -128,12 +128,12 @@ namespace UnityEngine
             return null;
         }
 
-        public void SendMessage(string methodName) { Engine.SendMessage(this, methodName, null, false); }
-        public void SendMessage(string methodName, object value) { Engine.SendMessage(this, methodName, value, true); }
+        public void SendMessage(string methodName) { Engine.SendMessage(this, methodName, null); }
+        public void SendMessage(string methodName, object value) { Engine.SendMessage(this, methodName, value); }
 
         public void BroadcastMessage(string methodName)
         {
-            Engine.SendMessage(this, methodName, null, false);
+            Engine.SendMessage(this, methodName, null);
             foreach (Transform child in transform.children.ToArray())
                 child.gameObject.BroadcastMessage(methodName);
         }
