@@ -167,7 +167,7 @@ namespace UnityEngine
             c.resumeAt = c.routine.Current is WaitForSeconds w ? now + w.seconds : 0;
         }
 
-        static void StopCoroutines(Behaviour owner)
+        static void StopCoroutines(Component owner)
         {
             foreach (Coroutine c in coroutines)
                 if ((object)c.owner == owner) c.done = true;
@@ -206,8 +206,7 @@ namespace UnityEngine
         {
             c.destroyed = true;
             invokes.RemoveAll(i => (object)i.owner == c);
-            foreach (Coroutine r in coroutines)
-                if ((object)r.owner == c) r.done = true;
+            StopCoroutines(c);
         }
 
         /// <summary>Sends OnDisable, then OnDestroy, to the object and its children, then removes them.</summary>
