@@ -85,11 +85,12 @@ public static class CarPlayScene
         car.AddComponent<ZombiestargetLeft>();
         car.AddComponent<ZombiestargetRight>();
 
-        // Gun points 1 front left, 2 back left, 3 front right, 4 back right, each with its flash.
-        control.gunPosition1 = Make("GunFrontLeft", car, new Vector3(-1.2f, 1, 1.5f)).transform;
-        control.gunPosition2 = Make("GunBackLeft", car, new Vector3(-1.2f, 1, -1.5f)).transform;
-        control.gunPosition3 = Make("GunFrontRight", car, new Vector3(1.2f, 1, 1.5f)).transform;
-        control.gunPosition4 = Make("GunBackRight", car, new Vector3(1.2f, 1, -1.5f)).transform;
+        // Gun points 1 front left, 2 back left, 3 front right, 4 back right, level with the slots,
+        // each with its flash.
+        control.gunPosition1 = Make("GunFrontLeft", car, new Vector3(-1.2f, 1, 1)).transform;
+        control.gunPosition2 = Make("GunBackLeft", car, new Vector3(-1.2f, 1, -1)).transform;
+        control.gunPosition3 = Make("GunFrontRight", car, new Vector3(1.2f, 1, 1)).transform;
+        control.gunPosition4 = Make("GunBackRight", car, new Vector3(1.2f, 1, -1)).transform;
         carMuzzleFlash flash = car.AddComponent<carMuzzleFlash>();
         flash.frontLeftFlash = Make("FlashFrontLeft", control.gunPosition1.gameObject);
         flash.backLeftFlash = Make("FlashBackLeft", control.gunPosition2.gameObject);

@@ -1,6 +1,7 @@
 // The start: plays one car-mode run of the CarPlay scene at 30 frames a second, from the prefs the
 // menus would have set, steering and firing through the HUD's own handlers as a player would.
-// Arguments: level control vehicle gun (defaults 1 2 0 0; control 1 is tilt, 2 the buttons).
+// Arguments: level control vehicle gun (defaults 0 2 0 0; level 0 is the first, control 1 is tilt,
+// 2 the buttons).
 using System;
 using UnityEngine;
 
@@ -8,7 +9,7 @@ public static class Program
 {
     public static int Main(string[] args)
     {
-        int[] prefs = { 1, 2, 0, 0 };
+        int[] prefs = { 0, 2, 0, 0 };
         for (int i = 0; i < args.Length && i < prefs.Length; i++) prefs[i] = int.Parse(args[i]);
         EngineHost.Reset();
         CarPlayScene.Register();

@@ -59,7 +59,8 @@ public class Ace_IngameUiControl : MonoBehaviour
             {
             inGameNitrousCount = 4+PlayerPrefs.GetInt("Nitrous3");
             }
-        // Shows the stored best; GameEnd stores this run's distance when it is longer.
+        // Shows the stored best; GameEnd and level completion store this run's distance when it is
+        // longer.
         BestDistance();
       // Time.timeScale survives scene loads, and pause, Escape and level complete all leave it at
       // 0, so a reloaded scene would start frozen without this.
@@ -146,14 +147,13 @@ public class Ace_IngameUiControl : MonoBehaviour
 
                     break;
                 case "N20":
-                    // Boosting only starts when no boost is active, but the shutdown below is
-                    // always scheduled. An extra shutdown only resets values that are already
-                    // normal.
+                    // Boosting only starts when no boost is active, and only a started boost
+                    // schedules its shutdown.
                     if (!isN2o)
                     {
                         bootupN2OSpeed();
+                        Invoke("DisableN2oSpeed", 5f);
                     }
-                    Invoke("DisableN2oSpeed", 5f);
                     break;
                 case "PlayAgain":
                     soundMain.sound.buttonClick();
@@ -324,9 +324,9 @@ public class Ace_IngameUiControl : MonoBehaviour
             inGameDistance = Mathf.RoundToInt(distanceCount += Time.deltaTime * 1f);
             distanceCountText.text = "" + inGameDistance + " m";
 
-            // Level n completes when the rounded distance equals 20 × n, so level 3 finishes at 60
-            // m. A missing key reads 0, and levels outside 1–10 never complete here.
-            if (PlayerPrefs.GetInt("level") == 1)
+            // Saved level n (0 for the first) completes when the rounded distance equals
+            // 20 × (n + 1), so level 2 finishes at 60 m. Levels outside 0–9 never complete here.
+            if (PlayerPrefs.GetInt("level") == 0)
             {
                 if (inGameDistance == 20)
                 {
@@ -342,6 +342,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 					}
                     // The window appears first and the game freezes through gamestop 1 s later.
                     completewindow.SetActive(true);
+                    BestDistance();
                     SoundController.Static.bgSound.mute = true;
                     
                     soundMain.sound.stopbgsound();
@@ -350,7 +351,7 @@ public class Ace_IngameUiControl : MonoBehaviour
                 }
             }
 
-            if (PlayerPrefs.GetInt("level") == 2)
+            if (PlayerPrefs.GetInt("level") == 1)
             {
                 if (inGameDistance == 40)
                 {
@@ -364,6 +365,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 						
 					}
                     completewindow.SetActive(true);
+                    BestDistance();
                     SoundController.Static.bgSound.mute = true;
                     
                     soundMain.sound.stopbgsound();
@@ -372,7 +374,7 @@ public class Ace_IngameUiControl : MonoBehaviour
                 }
             }
 
-            if (PlayerPrefs.GetInt("level") == 3)
+            if (PlayerPrefs.GetInt("level") == 2)
             {
                 if (inGameDistance == 60)
                 {
@@ -386,6 +388,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 						
 					}
                     completewindow.SetActive(true);
+                    BestDistance();
                     SoundController.Static.bgSound.mute = true;
                     
                     soundMain.sound.stopbgsound();
@@ -394,7 +397,7 @@ public class Ace_IngameUiControl : MonoBehaviour
                 }
             }
 
-            if (PlayerPrefs.GetInt("level") == 4)
+            if (PlayerPrefs.GetInt("level") == 3)
             {
                 if (inGameDistance == 80)
                 {
@@ -408,6 +411,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 						
 					}
                     completewindow.SetActive(true);
+                    BestDistance();
                     SoundController.Static.bgSound.mute = true;
                     
                     soundMain.sound.stopbgsound();
@@ -416,7 +420,7 @@ public class Ace_IngameUiControl : MonoBehaviour
                 }
             }
 
-            if (PlayerPrefs.GetInt("level") == 5)
+            if (PlayerPrefs.GetInt("level") == 4)
             {
                 if (inGameDistance == 100)
                 {
@@ -430,6 +434,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 						
 					}
                     completewindow.SetActive(true);
+                    BestDistance();
                     SoundController.Static.bgSound.mute = true;
                     
                     soundMain.sound.stopbgsound();
@@ -438,7 +443,7 @@ public class Ace_IngameUiControl : MonoBehaviour
                 }
             }
 
-            if (PlayerPrefs.GetInt("level") == 6)
+            if (PlayerPrefs.GetInt("level") == 5)
             {
                 if (inGameDistance == 120)
                 {
@@ -452,6 +457,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 						
 					}
                     completewindow.SetActive(true);
+                    BestDistance();
                     SoundController.Static.bgSound.mute = true;
                     
                     soundMain.sound.stopbgsound();
@@ -460,7 +466,7 @@ public class Ace_IngameUiControl : MonoBehaviour
                 }
             }
 
-            if (PlayerPrefs.GetInt("level") == 7)
+            if (PlayerPrefs.GetInt("level") == 6)
             {
                 if (inGameDistance == 140)
                 {
@@ -474,6 +480,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 						
 					}
                     completewindow.SetActive(true);
+                    BestDistance();
                     SoundController.Static.bgSound.mute = true;
                     
                     soundMain.sound.stopbgsound();
@@ -482,7 +489,7 @@ public class Ace_IngameUiControl : MonoBehaviour
                 }
             }
 
-            if (PlayerPrefs.GetInt("level") == 8)
+            if (PlayerPrefs.GetInt("level") == 7)
             {
                 if (inGameDistance == 160)
                 {
@@ -496,6 +503,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 						
 					}
                     completewindow.SetActive(true);
+                    BestDistance();
                     SoundController.Static.bgSound.mute = true;
                     
                     soundMain.sound.stopbgsound();
@@ -504,7 +512,7 @@ public class Ace_IngameUiControl : MonoBehaviour
                 }
             }
 
-            if (PlayerPrefs.GetInt("level") == 9)
+            if (PlayerPrefs.GetInt("level") == 8)
             {
                 if (inGameDistance == 180)
                 {
@@ -518,6 +526,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 						
 					}
                     completewindow.SetActive(true);
+                    BestDistance();
                     SoundController.Static.bgSound.mute = true;
                     
                     soundMain.sound.stopbgsound();
@@ -526,7 +535,7 @@ public class Ace_IngameUiControl : MonoBehaviour
                 }
             }
 
-            if (PlayerPrefs.GetInt("level") == 10)
+            if (PlayerPrefs.GetInt("level") == 9)
             {
                 if (inGameDistance == 200)
                 {
@@ -540,6 +549,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 						
 					}
                     completewindow.SetActive(true);
+                    BestDistance();
                     SoundController.Static.bgSound.mute = true;
                     
                     soundMain.sound.stopbgsound();

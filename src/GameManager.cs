@@ -23,6 +23,8 @@ public class GameManager : MonoBehaviour
     {
 
 
+        // Time.timeScale survives scene loads, and a death or pause leaves it at 0.
+        Time.timeScale = 1f;
         soundMain.sound.BgSound();
         i = PlayerPrefs.GetInt("level");
         // The saved level must be below levels.Length, or this throws.

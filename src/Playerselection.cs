@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The vehicle screen, the vehicles' counterpart of Gunselection: browse, select or buy one of the
-/// vehicles. Vehicle 0 is free; the others need the "isPlayerNPurchased" flag that
+/// vehicles. Vehicle 0 is free; the others need the "isVehicleNPurchased" flag that
 /// buyPopUPForVehicles sets.
 /// </summary>
 public class Playerselection : MonoBehaviour
@@ -82,7 +82,7 @@ public class Playerselection : MonoBehaviour
 
     bool isUnlocked()
     {
-        return vehicleIndex == 0 || PlayerPrefs.GetInt("isPlayer" + vehicleIndex + "Purchased", 0) == 1;
+        return vehicleIndex == 0 || PlayerPrefs.GetInt("isVehicle" + vehicleIndex + "Purchased", 0) == 1;
     }
 
     void showVehicleINFO()

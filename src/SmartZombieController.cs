@@ -316,6 +316,8 @@ public class SmartZombieController : MonoBehaviour
                 {
                     PresentState = ZombieStates.dead;
                     Destroy(this.gameObject, 2.5f);
+                    Ace_IngameUiControl.Static.inGameKillsCount++;
+                    Ace_IngameUiControl.Static.inGameCashCount += 15;
                 }
                 else if (Ace_IngameUiControl.Static.isN2o == false)
                 {
@@ -358,8 +360,8 @@ public class SmartZombieController : MonoBehaviour
 
             GameObject a = Instantiate(bloodEffect, Hit.transform.position, Hit.transform.rotation) as GameObject;
             Destroy(a, 0.06f);
-            // Bar loss per bullet matches the gun: 0.25, 0.5 or 1, so 4, 2 or 1 hits kill, as
-            // zombiehealth does.
+            // Bar loss per bullet matches the gun: 0.25, 0.5, or 1 for gun 2 and above, so 4, 2 or
+            // 1 hits kill.
             if (PlayerPrefs.GetInt("gunindex",0) == 0)
             {
                 healthimage.fillAmount += -0.25f;
@@ -368,7 +370,7 @@ public class SmartZombieController : MonoBehaviour
             {
                 healthimage.fillAmount += -0.5f;
             }
-            else if (PlayerPrefs.GetInt("gunindex",0) == 2)
+            else if (PlayerPrefs.GetInt("gunindex",0) >= 2)
             {
                 healthimage.fillAmount += -1f;
             }

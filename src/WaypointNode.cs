@@ -1,5 +1,6 @@
 using UnityEngine;
 
+[ExecuteInEditMode]
 public class WaypointNode : MonoBehaviour
 {
 	public void OnDestroy(){

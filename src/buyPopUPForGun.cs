@@ -24,8 +24,7 @@ public class buyPopUPForGun : MonoBehaviour {
 		switch(ButtonName)
 		{
 		case "YES":
-			// With GunIndex 3 the key is isPlayer3Purchased, the same form the vehicle pop-up
-			// builds.
+			// With GunIndex 3 the key is isPlayer3Purchased; vehicles keep their own flag.
 			PlayerPrefs.SetInt("isPlayer"+Gunselection.GunIndex+"Purchased",1);
 			TotalCoins.Static.SubtractCoins(PlayerCost);
 			SelectBtn.SetActive(true);

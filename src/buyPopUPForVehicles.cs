@@ -25,8 +25,8 @@ public class buyPopUPForVehicles : MonoBehaviour{
 		{
 		case "YES":
 		soundMain.sound.buttonClick();
-			// With vehicleIndex 2 the key is isPlayer2Purchased, set before coins are taken.
-			PlayerPrefs.SetInt("isPlayer"+Playerselection.vehicleIndex+"Purchased",1);
+			// With vehicleIndex 2 the key is isVehicle2Purchased, set before coins are taken.
+			PlayerPrefs.SetInt("isVehicle"+Playerselection.vehicleIndex+"Purchased",1);
 			TotalCoins.Static.SubtractCoins(PlayerCost);
 			SelectBtn.SetActive(true);
 			BuyBtn.SetActive(false);

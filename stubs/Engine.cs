@@ -68,9 +68,11 @@ namespace UnityEngine
             return found;
         }
 
-        /// <summary>Calls the named method, private ones too; false when the script has none.</summary>
+        /// <summary>Calls the named method, private ones too; false when the script has none or the editor skips it.</summary>
         internal static bool Send(Behaviour b, string name, object arg = null)
         {
+            // The editor runs only the scripts whose class asks for it.
+            if (EngineHost.runAsEditor && !b.GetType().IsDefined(typeof(ExecuteInEditMode), true)) return false;
             MethodInfo m = FindMethod(b.GetType(), name);
             if (m == null) return false;
             try

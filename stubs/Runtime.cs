@@ -140,6 +140,7 @@ namespace UnityEngine
 
     public sealed class SerializeField : Attribute { }
     public sealed class HideInInspector : Attribute { }
+    public sealed class ExecuteInEditMode : Attribute { }
 
     public sealed class TooltipAttribute : Attribute
     {

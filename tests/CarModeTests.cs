@@ -214,13 +214,15 @@ public class CarModeTests : EngineTest
         }
         Assert.Equal("20", hud.cashCountText.text);
 
-        // Reaching a slot during a boost kills instead.
+        // Reaching a slot during a boost kills instead, on either side.
         hud.OnButtonClick("N20");
         GameObject boosted = Spawn(game.Zombies[0], left, -3.5f, 0);
+        Spawn(game.Zombies[0], right, 3.5f, 0);
+        Spawn(game.Zombies[1], right, 3.5f, 0);
         Run(0.3f);
         Assert.True(Anim(boosted, "death", ""));
-        Assert.Equal("3", hud.ZombiekillsText.text);
-        Assert.Equal("35", hud.cashCountText.text);
+        Assert.Equal("5", hud.ZombiekillsText.text);
+        Assert.Equal("65", hud.cashCountText.text);
     }
 
     [Fact]
@@ -274,6 +276,24 @@ public class CarModeTests : EngineTest
         }
         Run(2f);
         Assert.Empty(GameObject.FindGameObjectsWithTag("Bullets"));
+
+        // Gun 3 takes a smart zombie's whole bar; in a moving car (spawning held off) the front guns
+        // hit a zombie riding a front slot.
+        PlayerPrefs.SetInt("gunindex", 3);
+        GameController game = GameController.Static;
+        game.LastPosition = game.finalposition = float.MaxValue;
+        car.speed = 10;
+        ZombiestargetLeft.Avalabletargets.RemoveAll(slot => slot.transform.localPosition.z < 0);
+        ZombiestargetRight.Avalabletargets.RemoveAll(slot => slot.transform.localPosition.z < 0);
+        for (int i = 0; i < 2; i++)
+        {
+            GameObject z = Spawn(game.Zombies[i], i == 0 ? left : right, i == 0 ? -3.5f : 3.5f, 15);
+            Run(1.5f);
+            Assert.Equal(car.parent.transform, z.transform.parent);
+            hud.OnButtonClick(buttons[2 * i]);
+            Run(0.2f);
+            Assert.Equal("" + (i + 1), hud.ZombiekillsText.text);
+        }
     }
 
     [Fact]
@@ -292,13 +312,19 @@ public class CarModeTests : EngineTest
         Assert.True(GameObject.Find("NitroLeft") && GameObject.Find("NitroRight"));
         Assert.True(playerCarControl.Static.carAnimator.GetBool("nitro"));
         Assert.InRange(cam.fieldOfView, 85f, 90f);
-        Run(4.1f);
+        Run(3f);
+        // A press during the boost neither starts nor schedules anything.
+        hud.OnButtonClick("N20");
+        Run(1.1f);
         z = Car.position.z;
         Run(1f);
         Assert.Equal(10f, Car.position.z - z, 2);
         Assert.Equal(0f, SoundController.Static.Booster.volume);
         Assert.False(GameObject.Find("NitroLeft"));
         Assert.InRange(cam.fieldOfView, 60f, 65f);
+        hud.OnButtonClick("N20");
+        Run(4.9f);
+        Assert.True(GameObject.Find("NitroLeft"));
     }
 
     [Fact]
@@ -368,16 +394,23 @@ public class CarModeTests : EngineTest
     [Fact]
     public void C10_LevelCompletesAtTwentyMetresPerLevelAndUnlocksTheNext()
     {
-        PlayerPrefs.SetInt("level", 1);
-        PlayerPrefs.SetInt("Carunlocks", 1);
+        // From a fresh install, the first level button of the menu: saved level 0 completes at 20 m.
+        GameObject menu = Root();
+        Sound(menu);
+        Cityselection levels = Add<Cityselection>(menu);
+        levels.coins = Obj("Coins", menu);
+        levels.loading = Obj("Loading", menu);
+        menu.SetActive(true);
+        levels.levels(1);
         Ace_IngameUiControl hud = Play();
         EngineHost.Press(KeyCode.RightArrow);
         Run(19.4f);
         Assert.False(hud.completewindow.activeSelf);
         Run(0.2f);
         Assert.True(hud.completewindow.activeSelf);
-        Assert.Equal(2, PlayerPrefs.GetInt("Carunlocks"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Carunlocks"));
         Assert.Equal(1, PlayerPrefs.GetInt("Carlocks"));
+        Assert.Equal(20f, PlayerPrefs.GetFloat("BestDistance"));
         Run(0.7f);
         Assert.Equal(1f, Time.timeScale);
         Run(0.3f);
@@ -385,25 +418,8 @@ public class CarModeTests : EngineTest
         hud.completewindow.GetComponent<Carlevelincrement>().next(1);
         EngineHost.Frame();
         Assert.False(hud);
-        Assert.Equal(2, PlayerPrefs.GetInt("level"));
+        Assert.Equal(1, PlayerPrefs.GetInt("level"));
         Assert.Equal("CarPlay", Application.loadedLevelName);
-
-        // The other modes' windows: replaying an older level unlocks nothing, a new furthest one does.
-        GameObject city = Root(), hali = Root();
-        city.AddComponent<Citylevelincrement>();
-        hali.AddComponent<Halilevelincrement>();
-        PlayerPrefs.SetInt("Cityunlocks", 3);
-        PlayerPrefs.SetInt("Haliunlocks", 2);
-        city.SetActive(true);
-        hali.SetActive(true);
-        Assert.Equal(3, PlayerPrefs.GetInt("Cityunlocks"));
-        Assert.Equal(3, PlayerPrefs.GetInt("Haliunlocks"));
-        Assert.Equal(1, PlayerPrefs.GetInt("Halilocks"));
-        hali.GetComponent<Halilevelincrement>().next(1);
-        city.GetComponent<Citylevelincrement>().next(1);
-        EngineHost.Frame();
-        Assert.Equal(4, PlayerPrefs.GetInt("level"));
-        Assert.Equal("GamePlay", Application.loadedLevelName);
     }
 
     [Fact]

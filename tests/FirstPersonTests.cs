@@ -80,7 +80,9 @@ public class FirstPersonTests : EngineTest
         builds++; GameObject root = Root();
         Sound(root); Admob(root); over = Add<gameover>(root);
         over.pausepanel = Panel(root); over.settigspanel = Panel(root); over.playerpanel = Panel(root, true);
-        done = Add<Levelcomplete>(root); root.SetActive(true);
+        done = Add<Levelcomplete>(root);
+        GameManager manager = Add<GameManager>(root); manager.levels = new[] { Panel(root) }; manager.exitpanel = Panel(root);
+        root.SetActive(true);
     }
 
     void TrialScene()
@@ -225,7 +227,8 @@ public class FirstPersonTests : EngineTest
             Assert.Equal(i % 2 == 1, soundMain.sound.bgMusic.isPlaying && !soundMain.sound.pauseMusic.isPlaying);
         }
         Assert.Equal(1, Object.FindObjectOfType<AdmobInterstitial>().shownCount);
-        over.onclick("playagain"); Frame();
+        over.onclick("pause"); over.onclick("playagain"); Frame(); Frame();
+        Assert.Equal(1, Time.timeScale);
         done.onclick("playagain"); Frame();
         Assert.Equal(3, builds);
         done.onclick("Menu"); Load("3dMenu");

@@ -267,6 +267,13 @@ public class MenuTests : EngineTest
         g.OnButtonClick("Select");
         Assert.Equal(1, Pref("gunindex"));
         Off(g.GunSelectionMenu); On(g.currentequpmentmenu);
+
+        // Vehicle 1 keeps its own flag: still for sale.
+        var v = Vehicles();
+        Frame();
+        v.OnButtonClick("Next");
+        Frame();
+        On(v.buyButton); Off(v.playButton);
     }
 
     [Fact]
@@ -380,12 +387,16 @@ public class MenuTests : EngineTest
     {
         var manager = Add<WaypointManager>(root);
         GameObject a = Add<WaypointNode>(root).gameObject, b = Add<WaypointNode>(root).gameObject;
+        // A script without ExecuteInEditMode gets no frame while editing.
+        haliblades blades = Add<haliblades>(root);
+        blades.rotationspeed = 90;
         manager.waypointNodes.AddRange(new[] { a, b });
         root.SetActive(true);
         EngineHost.runAsEditor = true;
         Object.Destroy(a);
         Frame();
         Assert.Same(b, Assert.Single(manager.waypointNodes));
+        Assert.Equal(Quaternion.identity, blades.transform.rotation);
         EngineHost.runAsEditor = false;
         Object.Destroy(b);
         Frame();
