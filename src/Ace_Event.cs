@@ -47,7 +47,8 @@ public class Ace_Event : MonoBehaviour {
 			switch (action)
 			{
 			case Mode.Trigger:
-				if (objGameObj) 
+				// Needs a target: with none the broadcast would reach this event again.
+				if (objGameObj && this.target != null) 
 					objGameObj.BroadcastMessage("DoActivateTrigger");
 				break;
 			case Mode.Replace:
@@ -65,7 +66,7 @@ public class Ace_Event : MonoBehaviour {
 				if (objComp != null) objComp.enabled = true;
 				break;
 			case Mode.Animate:
-				if (objGameObj != null) 
+				if (objGameObj != null && objGameObj.GetComponent<Animation>() != null) 
 				objGameObj.GetComponent<Animation>().Play();
 				break;
 			case Mode.Deactivate:

@@ -326,9 +326,11 @@ public class Ace_IngameUiControl : MonoBehaviour
 
             // Saved level n (0 for the first) completes when the rounded distance equals
             // 20 × (n + 1), so level 2 finishes at 60 m. Levels outside 0–9 never complete here.
+            // The open window keeps the block from running again while the distance still rounds
+            // to the target.
             if (PlayerPrefs.GetInt("level") == 0)
             {
-                if (inGameDistance == 20)
+                if (inGameDistance == 20 && !completewindow.activeSelf)
                 {
                     
 					if (Advertisement.IsReady()) {
@@ -353,7 +355,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 
             if (PlayerPrefs.GetInt("level") == 1)
             {
-                if (inGameDistance == 40)
+                if (inGameDistance == 40 && !completewindow.activeSelf)
                 {
 					if (Advertisement.IsReady()) {
 						StartCoroutine(ShowAdWhenReady());
@@ -376,7 +378,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 
             if (PlayerPrefs.GetInt("level") == 2)
             {
-                if (inGameDistance == 60)
+                if (inGameDistance == 60 && !completewindow.activeSelf)
                 {
 					if (Advertisement.IsReady()) {
 						StartCoroutine(ShowAdWhenReady());
@@ -399,7 +401,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 
             if (PlayerPrefs.GetInt("level") == 3)
             {
-                if (inGameDistance == 80)
+                if (inGameDistance == 80 && !completewindow.activeSelf)
                 {
 					if (Advertisement.IsReady()) {
 						StartCoroutine(ShowAdWhenReady());
@@ -422,7 +424,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 
             if (PlayerPrefs.GetInt("level") == 4)
             {
-                if (inGameDistance == 100)
+                if (inGameDistance == 100 && !completewindow.activeSelf)
                 {
 					if (Advertisement.IsReady()) {
 						StartCoroutine(ShowAdWhenReady());
@@ -445,7 +447,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 
             if (PlayerPrefs.GetInt("level") == 5)
             {
-                if (inGameDistance == 120)
+                if (inGameDistance == 120 && !completewindow.activeSelf)
                 {
 					if (Advertisement.IsReady()) {
 						StartCoroutine(ShowAdWhenReady());
@@ -468,7 +470,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 
             if (PlayerPrefs.GetInt("level") == 6)
             {
-                if (inGameDistance == 140)
+                if (inGameDistance == 140 && !completewindow.activeSelf)
                 {
 					if (Advertisement.IsReady()) {
 						StartCoroutine(ShowAdWhenReady());
@@ -491,7 +493,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 
             if (PlayerPrefs.GetInt("level") == 7)
             {
-                if (inGameDistance == 160)
+                if (inGameDistance == 160 && !completewindow.activeSelf)
                 {
 					if (Advertisement.IsReady()) {
 						StartCoroutine(ShowAdWhenReady());
@@ -514,7 +516,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 
             if (PlayerPrefs.GetInt("level") == 8)
             {
-                if (inGameDistance == 180)
+                if (inGameDistance == 180 && !completewindow.activeSelf)
                 {
 					if (Advertisement.IsReady()) {
 						StartCoroutine(ShowAdWhenReady());
@@ -537,7 +539,7 @@ public class Ace_IngameUiControl : MonoBehaviour
 
             if (PlayerPrefs.GetInt("level") == 9)
             {
-                if (inGameDistance == 200)
+                if (inGameDistance == 200 && !completewindow.activeSelf)
                 {
 					if (Advertisement.IsReady()) {
 						StartCoroutine(ShowAdWhenReady());

@@ -35,8 +35,7 @@ public class BackButtonHandler : MonoBehaviour {
 
     public void Action()
     {
-        // Every pair whose menu is open is applied in array order, so a menu opened by an earlier
-        // pair can be closed by a later one in the same press.
+        // The first pair in array order whose menu is open is applied, one step a press.
         for (int i = 0; i < MenusCombinations.Length; i++)
         {
             if (MenusCombinations[i].DeactivateMenu.activeSelf)
@@ -47,6 +46,7 @@ public class BackButtonHandler : MonoBehaviour {
                 {
                     backButton.SetActive(false);
                 }
+                break;
             }
         }
     }

@@ -44,10 +44,11 @@ public class MaleEnemyhealth : MonoBehaviour
 	public void changeAH (float health)
 	{
 		current_AH -= health;
-		// Death needs health below zero and an assigned dieSound; each death adds 5 coins and one
-		// kill.
-		if (current_AH < 0 && dieSound) {				
-			PlayAudioAtPos.PlayClipAt (dieSound, this.transform.position, 5f, 1f, 1f, 1f, 500f);
+		// Death needs health below zero, and plays dieSound when one is assigned; each death adds 5
+		// coins and one kill, once.
+		if (current_AH < 0 && a != enemy.dead) {				
+			if (dieSound)
+				PlayAudioAtPos.PlayClipAt (dieSound, this.transform.position, 5f, 1f, 1f, 1f, 500f);
 			a = enemy.dead;
 			Cash.cashinstance.cashperzombie += 5;
 			Cash.cashinstance.deadzombie++;

@@ -44,6 +44,9 @@ public class MaleZombiemove : MonoBehaviour
 		zombie = GameObject.FindGameObjectWithTag ("Girl").transform;
 		mytransform = transform;
 		malezombie_navmesh = GetComponent<NavMeshAgent> ();
+		// Footsteps share the enemy's audio source and keep the running pace.
+		footstepsFx = GetComponent<AudioSource> ();
+		stepInterval = runStepTime;
 	}
 
 	void OnEnable ()
@@ -84,14 +87,16 @@ public class MaleZombiemove : MonoBehaviour
 		if (Vector3.Distance (zombie.position, mytransform.position) > 1) {
 			
 			malezombie_navmesh.SetDestination (zombie.transform.position);
-			AnimationComponent.CrossFade ("run", 0.3f);
+			if (!useMecanim)
+				AnimationComponent.CrossFade ("run", 0.3f);
 			// The footstep loop starts only once per enemy and never stops.
 			if (!footStepsStarted) {
 				footStepsStarted = true;
 				StartCoroutine (PlayFootSteps ());
 			}
 		} else {
-			AnimationComponent.CrossFade ("idle", 0.2f);
+			if (!useMecanim)
+				AnimationComponent.CrossFade ("idle", 0.2f);
 			malezombie_navmesh.SetDestination (transform.position);
 			
 		}

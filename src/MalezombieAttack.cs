@@ -99,7 +99,8 @@ public class MalezombieAttack : MonoBehaviour
             ph.healthImg.fillAmount -=   damage/100;
 			// At most one hit every three seconds.
 			cooldowntimer = 3.0f;
-			AnimationComponent.CrossFade ("attack1", 0.3f);
+			if (!useMecanim)
+				AnimationComponent.CrossFade ("attack1", 0.3f);
 			aSource.clip = firesnd;
 
 			//play sound with random pitch
@@ -119,7 +120,8 @@ public class MalezombieAttack : MonoBehaviour
 			// Below zero health the player dies, and game time freezes three seconds later.
 			if (ph.currenthealth < 0) {
 				ph.dead ();
-				AnimationComponent.Stop("attack1");
+				if (!useMecanim)
+					AnimationComponent.Stop("attack1");
 				aSource.mute=true;
 				StartCoroutine(waitedtime());
 			}

@@ -34,7 +34,7 @@ public class RotateGun : MonoBehaviour
 
     // **********************************
     // Use this for using it on Mobile
-    void FixedUpdate()
+    void Update()
     {
         //*********************************************
         // Touch

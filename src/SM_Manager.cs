@@ -6,6 +6,7 @@ public class SM_Manager : MonoBehaviour {
    public GameObject Success;
     public GameObject DamageHanlder;
     public GameObject Pause;
+    bool doOnce;
 
     
 	// Use this for initialization
@@ -41,10 +42,11 @@ public class SM_Manager : MonoBehaviour {
 
         
 
-        // Dying ends a survival round with the Success panel, 3 scaled seconds later. A coroutine
-        // starts each frame until time freezes.
-        if (player.CurrentHealth <= 0)
+        // Dying ends a survival round with the Success panel, 3 scaled seconds later. Only the
+        // first frame at zero health starts the wait.
+        if (player.CurrentHealth <= 0 && !doOnce)
         {
+            doOnce = true;
             StartCoroutine(WaitToDie());
         }
 	}

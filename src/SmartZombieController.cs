@@ -60,7 +60,7 @@ public class SmartZombieController : MonoBehaviour
             thistrans.Rotate(0, 90, 0);
             isLeft = true;
             // When the side count is already zero no slot is taken, so zombiepositionLeft stays
-            // unset and a later jump or OnDisable uses that empty value.
+            // unset and a later jump uses that empty value.
             if(GameController.Static.numberofzombiesleft==0)
             {
                 return;
@@ -121,20 +121,21 @@ public class SmartZombieController : MonoBehaviour
 
     void OnDisable()
     {
-        if (isLeft)
+        // A zombie that took no slot was never counted, so it gives nothing back.
+        if (isLeft && zombiepositionLeft != null)
         {
             // The slot goes back to the pool and the side count drops on every disable, including
             // scene unload and destroy.
             ZombiestargetLeft.Avalabletargets.Add(zombiepositionLeft);
             GameController.Static.numberofzombiesleft -= 1;
-            // Only the left slot flag is cleared here; the right flag is cleared only by the kill
-            // paths in OnTriggerEnter.
+            // Each side clears its own slot flag.
             playerCarControl.Static.leftslots = 0;
         }
-        else if (isRight)
+        else if (isRight && zombiepositionRight != null)
         {
             ZombiestargetRight.Avalabletargets.Add(zombiepositionRight);
             GameController.Static.numberofzombiesright -= 1;
+            playerCarControl.Static.rightslots = 0;
         }
 
     }
@@ -338,7 +339,7 @@ public class SmartZombieController : MonoBehaviour
             // Each damaging car hit removes half the bar, so two hits empty a full bar.
             healthimage.fillAmount += -0.5f;
             // Exact equality works here because 1 - 0.5 - 0.5 gives exactly 0 in float.
-            if (healthimage.fillAmount == 0)
+            if (healthimage.fillAmount == 0 && PresentState != ZombieStates.dead)
             {
                 PresentState = ZombieStates.dead;
                 Destroy(gameObject, 2.5f);
@@ -375,7 +376,7 @@ public class SmartZombieController : MonoBehaviour
                 healthimage.fillAmount += -1f;
             }
             // fillAmount is clamped to 0..1, so testing for at most zero catches the last hit.
-            if (healthimage.fillAmount <= 0)
+            if (healthimage.fillAmount <= 0 && PresentState != ZombieStates.dead)
             {
                 PresentState = ZombieStates.dead;
                 Destroy(gameObject, 2.5f);

@@ -2,6 +2,7 @@ using UnityEngine;
 
 public class SpalshScreen : MonoBehaviour {
 	public GameObject logo;
+	bool isCallOnce;
 	// Use this for initialization
 	void Start () {
 		// The menu loads after two seconds unless a tap or click loads it sooner.
@@ -11,7 +12,11 @@ public class SpalshScreen : MonoBehaviour {
 	}
 
 	void loadMenuLevel(){
-		Application.LoadLevelAsync("Mainmenu");
+		// A held tap and the timer both land here; only the first call starts the load.
+		if (!isCallOnce) {
+			isCallOnce = true;
+			Application.LoadLevelAsync("Mainmenu");
+		}
 	}
 
 	void Update(){

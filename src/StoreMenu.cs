@@ -51,10 +51,13 @@ public class StoreMenu : MonoBehaviour
         Nitrous2cost_text.text = " " + PlayerPrefs.GetInt("Nitrous2Cost", 100);
         Nitrous3cost_text.text = string.Empty + PlayerPrefs.GetInt("Nitrous3Cost", 100);
 
+#if UNITY_EDITOR
+        // A reset for testing in the editor only; players keep their progress.
         if (Input.GetKey(KeyCode.D))
         {
             PlayerPrefs.DeleteAll();
         }
+#endif
     }
 
     /// <summary>

@@ -8,6 +8,7 @@ public class TTM_Manager : MonoBehaviour {
     public GameObject Failure;
     public GameObject DamageHanlder;
     public GameObject Pause;
+    bool doOnce;
 
  
 
@@ -52,8 +53,9 @@ public class TTM_Manager : MonoBehaviour {
             Success.SetActive(true);
         }
 
-        if (player.CurrentHealth <= 0)
+        if (player.CurrentHealth <= 0 && !doOnce)
         {
+            doOnce = true;
             // Death shows Failure after 3 scaled seconds. If the countdown expires first, Success
             // is shown instead.
             StartCoroutine(WaitToDie());

@@ -56,6 +56,7 @@ public class ZombieAI : MonoBehaviour
             PlayerDamage.dead();
             Debug.Log("die");
             StartCoroutine(waitedtime());
+            Counter = 2f;
         }
     }
 

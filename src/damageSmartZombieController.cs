@@ -59,7 +59,7 @@ public class damageSmartZombieController : MonoBehaviour {
                 thistrans.Rotate(0, 90, 0);
                 isLeft = true;
                 // When the side count is already zero no slot is taken, so zombiepositionLeft
-                // stays unset and a later jump or OnDisable uses that empty value.
+                // stays unset and a later jump uses that empty value.
                 if (GameController.Static.numberofzombiesleft == 0)
                 {
                     return;
@@ -120,20 +120,21 @@ public class damageSmartZombieController : MonoBehaviour {
 
     void OnDisable()
     {
-        if (isLeft)
+        // A zombie that took no slot was never counted, so it gives nothing back.
+        if (isLeft && zombiepositionLeft != null)
         {
             // The slot goes back to the pool and the side count drops on every disable, including
             // scene unload and destroy.
             ZombiestargetLeft.Avalabletargets.Add(zombiepositionLeft);
             GameController.Static.numberofzombiesleft -= 1;
-            // Only the left slot flag is cleared here; the right flag is cleared only by the kill
-            // paths in OnTriggerEnter.
+            // Each side clears its own slot flag.
             playerCarControl.Static.leftslots = 0;
         }
-        else if (isRight)
+        else if (isRight && zombiepositionRight != null)
         {
             ZombiestargetRight.Avalabletargets.Add(zombiepositionRight);
             GameController.Static.numberofzombiesright -= 1;
+            playerCarControl.Static.rightslots = 0;
         }
 
     }
@@ -334,7 +335,7 @@ public class damageSmartZombieController : MonoBehaviour {
             // Each damaging car hit removes half the bar; 1 - 0.5 - 0.5 is exactly 0, so the
             // equality test fires on the second hit.
             healthimage.fillAmount += -0.5f;
-            if (healthimage.fillAmount == 0)
+            if (healthimage.fillAmount == 0 && PresentState != ZombieStates.dead)
             {
                 PresentState = ZombieStates.dead;
                 Destroy(gameObject, 2.5f);
@@ -371,7 +372,7 @@ public class damageSmartZombieController : MonoBehaviour {
                 healthimage.fillAmount += -1f;
             }
             // fillAmount is clamped to 0..1, so testing for at most zero catches the last hit.
-            if (healthimage.fillAmount <= 0)
+            if (healthimage.fillAmount <= 0 && PresentState != ZombieStates.dead)
             {
                 PresentState = ZombieStates.dead;
                 Destroy(gameObject, 2.5f);

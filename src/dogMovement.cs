@@ -64,10 +64,11 @@ public class dogMovement : MonoBehaviour {
 			break;
 		case DogAI.death:
 				animationComponent.CrossFade("death_03");
-                // Runs every frame while dead, so the Invoke and Destroy calls are requested again
-                // and again.
+                // Runs once: turning this script off stops the repeats, and the Invoke and Destroy
+                // still come due.
                 Invoke("stopanim",0.6f);
                 Destroy (deadbody.gameObject, 3f);
+                enabled = false;
 		break;
 		
 		}

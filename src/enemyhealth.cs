@@ -48,10 +48,10 @@ public class enemyhealth : MonoBehaviour {
 		public void changeAH(float health){ //damage to harm
 	
 			current_AH -=health;
-			// Death needs health below zero and a die sound; without a sound clip the enemy never
-			// dies.
-			if( current_AH < 0 &&  dieSound ){
-				PlayAudioAtPos.PlayClipAt(dieSound, transform.position, 5f , 1f, 1f, 1f, 500f);
+			// Death needs health below zero, and plays the die sound when one is set; it pays once.
+			if( current_AH < 0 &&  a != enemy.dead ){
+				if (dieSound)
+					PlayAudioAtPos.PlayClipAt(dieSound, transform.position, 5f , 1f, 1f, 1f, 500f);
 				a =  enemy.dead;
                 // Each kill adds 5 to the player's cash and counts one more dead zombie.
                 Cash.cashinstance.cashperzombie=Cash.cashinstance.cashperzombie+5;

@@ -209,6 +209,12 @@ public class CarModeTests : EngineTest
             }
             Assert.True(Anim(z, "death", "fallback"));
             Assert.Equal("" + (i + 1), hud.ZombiekillsText.text);
+            // Hits while it dies count nothing more.
+            hud.OnButtonClick("Topleft");
+            GameObject late = Object.Instantiate(game.car[0], z.transform.position + new Vector3(-1.2f, 0, 0), Quaternion.identity);
+            Run(0.1f);
+            Object.Destroy(late);
+            Assert.Equal("" + (i + 1), hud.ZombiekillsText.text);
             Run(2.6f);
             Assert.False(z);
         }
@@ -412,6 +418,7 @@ public class CarModeTests : EngineTest
         Assert.Equal(1, PlayerPrefs.GetInt("Carlocks"));
         Assert.Equal(20f, PlayerPrefs.GetFloat("BestDistance"));
         Run(0.7f);
+        Assert.Equal(1, AdsShown);
         Assert.Equal(1f, Time.timeScale);
         Run(0.3f);
         Assert.Equal(0f, Time.timeScale);
@@ -493,6 +500,9 @@ public class CarModeTests : EngineTest
         Animation clip = Add<Animation>(root);
         Ace_Event relay = Add<Ace_Event>(root);
         relay.target = shown;
+        Ace_Event alone = Add<Ace_Event>(root);
+        alone.action = Ace_Event.Mode.Trigger;
+        alone.repeatTrigger = alone.RunAtOnEnable = true;
         Object[] targets = { relay.gameObject, victim, off, clip, gone };
         Ace_Event.Mode[] modes = { Ace_Event.Mode.Trigger, Ace_Event.Mode.Replace, Ace_Event.Mode.Enable, Ace_Event.Mode.Animate, Ace_Event.Mode.Deactivate };
         for (int i = 0; i < 5; i++)
@@ -642,6 +652,16 @@ public class CarModeTests : EngineTest
         EngineHost.Frame();
         Assert.Equal(2, ZombiestargetRight.Avalabletargets.Count);
         Assert.Equal(0, game.numberofzombiesright);
+
+        // One placed while its side counts none takes no slot and gives none back.
+        foreach (GameObject prefab in game.Zombies)
+        {
+            game.presentstate = left;
+            Object.Destroy(Object.Instantiate(prefab, new Vector3(-3.5f, -0.406f, Car.position.z + 25), Quaternion.identity), 0.1f);
+            Run(0.2f);
+        }
+        Assert.Equal(0, game.numberofzombiesleft);
+        Assert.Equal(2, slots.Count);
     }
 
     [Fact]

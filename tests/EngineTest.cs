@@ -61,6 +61,13 @@ public abstract class EngineTest
         return Add<Text>(parent, name);
     }
 
+    /// <summary>The coroutines the engine is running, read from its private list.</summary>
+    protected static int Coroutines()
+    {
+        System.Reflection.FieldInfo list = typeof(GameObject).Assembly.GetType("UnityEngine.Engine").GetField("coroutines", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+        return ((System.Collections.IList)list.GetValue(null)).Count;
+    }
+
     /// <summary>Runs frames of 1/30 s for the given real seconds.</summary>
     protected static void Run(float seconds)
     {

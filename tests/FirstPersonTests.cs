@@ -201,13 +201,13 @@ public class FirstPersonTests : EngineTest
         Doghealth dog = Add<Doghealth>(root);
         dog.maximum_AH = 50; dog.objectWithAnims = Add<Animation>(dog.gameObject).transform; dog.deadbody = dog.gameObject;
         root.SetActive(true); Frame();
-        enemy.changeAH(50); silent.changeAH(100);
-        Frame(); Assert.True(enemy && silent && cash.Zombiekill.text == "0");
-        enemy.changeAH(1); male.changeAH(60); zombie.Damage(60); dog.changeAH(60); head.headshot(10);
-        Frame(); Assert.Equal("20 4", cash.cashCount.text + " " + cash.Zombiekill.text);
+        enemy.changeAH(50);
+        Frame(); Assert.True(enemy && cash.Zombiekill.text == "0");
+        enemy.changeAH(1); silent.changeAH(100); male.changeAH(60); zombie.Damage(60); dog.changeAH(60); head.headshot(10);
+        Frame(); Assert.Equal("25 5", cash.cashCount.text + " " + cash.Zombiekill.text);
         string[] bodies = { "EnemyBody(Clone)", "MaleBody(Clone)", "ZombieBody(Clone)" };
         Assert.Equal("111", Bits(bodies, b => GameObject.Find(b)));
-        Assert.True(!enemy && !male && !zombie && dog && silent);
+        Assert.True(!enemy && !male && !zombie && dog && !silent);
         Assert.Equal(90, girl.currenthealth); Assert.Equal(0.97f, girl.healthImg.fillAmount, 4);
         Run(1.1f); Assert.Equal("000", Bits(bodies, b => GameObject.Find(b)));
         Run(2); Assert.False(dog);
@@ -280,6 +280,7 @@ public class FirstPersonTests : EngineTest
         ttm.Resume();
         Run(2.9f); Assert.Equal("00", Shown(ttm.Pause, ttm.Failure));
         Run(0.2f); Assert.True(ttm.Failure.activeSelf && Time.timeScale == 0);
+        int waits = Coroutines(); Run(1); Assert.Equal(waits, Coroutines());
         ttm.RestartGame(); Frame();
         Assert.Equal(2, builds);
         Run(63); Assert.False(ttm.Success.activeSelf);
@@ -299,6 +300,7 @@ public class FirstPersonTests : EngineTest
         sm.Resume();
         Run(2.9f); Assert.Equal("00", Shown(sm.Pause, sm.Success));
         Run(0.2f); Assert.True(sm.Success.activeSelf && Time.timeScale == 0);
+        int waits = Coroutines(); Run(1); Assert.Equal(waits, Coroutines());
         sm.RestartGame(); Frame();
         Assert.Equal(2, builds);
         sm.MainMenu(); Load("MainMenu");
@@ -346,6 +348,22 @@ public class FirstPersonTests : EngineTest
         Run(0.3f); Assert.Equal("10", Shown(girl.gameover, girl.playerpanel));
         Run(1.6f); Assert.Equal(1f, Time.timeScale);
         Run(0.4f); Assert.Equal(0f, Time.timeScale);
+        int waits = Coroutines(); Run(1); Assert.Equal(waits, Coroutines());
+    }
+
+    [Fact]
+    public void MaleZombieStepsAudiblyAndKillsInMecanimMode()
+    {
+        GameObject root = Root();
+        PlayerHealth girl = Hostage(root);
+        GameObject male = Male(root);
+        male.AddComponent<Animator>();
+        MaleZombiemove move = male.GetComponent<MaleZombiemove>();
+        move.footSteps = new[] { Clip() };
+        move.useMecanim = male.GetComponent<MalezombieAttack>().useMecanim = true;
+        root.SetActive(true);
+        Frame(); Assert.True(male.GetComponent<AudioSource>().isPlaying);
+        Run(6); Assert.Equal("10", Shown(girl.gameover, girl.playerpanel));
     }
 
     [Fact]

@@ -317,6 +317,8 @@ public class MenuTests : EngineTest
         On(s.unSufficentCoinsParent); Off(s.StoreMenuParent);
         s.ok(1);
         Off(s.unSufficentCoinsParent); On(s.StoreMenuParent);
+        Key(KeyCode.D);
+        Assert.Equal(150, Coins);
     }
 
     [Fact]
