@@ -33,7 +33,7 @@ public class GameController: MonoBehaviour
         {
             // Spawns the vehicle chosen in the menu only when no object tagged Player exists. The
             // index must be within playerCars.
-            playerobject = Instantiate(playerCars[PlayerPrefs.GetInt("VehicleIndex", 0)]) as GameObject;
+            playerobject = Instantiate(playerCars[PlayerPrefs.GetInt("VehicleIndex", 0)]);
 
         }
         startPlayerCarPositionZ = playerobject.transform.position.z;
@@ -88,7 +88,7 @@ public class GameController: MonoBehaviour
 
 
 
-        GameObject temp =Instantiate(car[Random.Range(0, car.Length)], new Vector3(0, 0, playerobject.transform.position.z + 40), Quaternion.identity) as GameObject;
+        GameObject temp =Instantiate(car[Random.Range(0, car.Length)], new Vector3(0, 0, playerobject.transform.position.z + 40), Quaternion.identity);
 
         if (isgameOver)
         {
@@ -118,7 +118,7 @@ public class GameController: MonoBehaviour
                 if (numberofzombiesleft < 2)
                 {
 
-                    GameObject zomb = Instantiate(Zombies[Random.Range(0, Zombies.Length)], new Vector3(-3.5f, -0.406f, playerobject.transform.position.z + 15), Quaternion.identity) as GameObject;
+                    Instantiate(Zombies[Random.Range(0, Zombies.Length)], new Vector3(-3.5f, -0.406f, playerobject.transform.position.z + 15), Quaternion.identity);
                     numberofzombiesleft++;
                     print("Zombie Created left" + numberofzombiesleft);
                 }
@@ -127,13 +127,13 @@ public class GameController: MonoBehaviour
 
                 if (numberofzombiesright < 2)
                 {
-                    GameObject z2 = Instantiate(Zombies[Random.Range(0, Zombies.Length)], new Vector3(3.5f, -0.406f, playerobject.transform.position.z + 20), Quaternion.identity) as GameObject;
+                    Instantiate(Zombies[Random.Range(0, Zombies.Length)], new Vector3(3.5f, -0.406f, playerobject.transform.position.z + 20), Quaternion.identity);
                     numberofzombiesright++;
                     print("Zombie Created right" + numberofzombiesright);
                 }
                 break;
             case ZombieCreateStates.middle:
-                GameObject NormalB = Instantiate(NormalZombie[Random.Range(0, NormalZombie.Length)], new Vector3(Random.Range(3, -3), -0.406f, playerobject.transform.position.z + 20), Quaternion.identity) as GameObject;
+                GameObject NormalB = Instantiate(NormalZombie[Random.Range(0, NormalZombie.Length)], new Vector3(Random.Range(3, -3), -0.406f, playerobject.transform.position.z + 20), Quaternion.identity);
                 if (isgameOver)
                 {
                     return;

@@ -33,7 +33,7 @@ public class MaleEnemyhealth : MonoBehaviour
 		case enemy.dead:
 			// Spawns deadReplacement at the enemy's pose, removes it after 1 second, and destroys
 			// this enemy at once.
-			dead = Instantiate (deadReplacement, transform.position, transform.rotation) as Transform;
+			dead = Instantiate (deadReplacement, transform.position, transform.rotation);
 			
 			Destroy (dead.gameObject, 1f);
 			Destroy (this.gameObject);

@@ -93,7 +93,7 @@ public class NormalZombieController : MonoBehaviour
             Ace_IngameUiControl.Static.inGameCashCount += 5;
             // The corpse is placed at the car trigger's pose, not the zombie's, and is removed
             // after 1.1 seconds.
-            GameObject a = Instantiate(DeadZombie, Hit.gameObject.transform.position, Hit.gameObject.transform.rotation) as GameObject;
+            GameObject a = Instantiate(DeadZombie, Hit.gameObject.transform.position, Hit.gameObject.transform.rotation);
             Destroy(a, 1.1f);
             SoundController.Static.playSoundFromName("ZomieRoar");
             // Destroying here ends this object, so nothing after the kill is processed for it.

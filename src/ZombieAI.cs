@@ -45,7 +45,7 @@ public class ZombieAI : MonoBehaviour
             PlayerDamage.changehealth(damage);
             // Assumes a health bar of 100, so damage 25 takes 0.25 off the fill amount.
             PlayerDamage.healthImg.fillAmount -= damage / 100;
-            GameObject painSplash = Instantiate(blood) as GameObject;
+            GameObject painSplash = Instantiate(blood);
             painSplash.GetComponent<PainFade>().FadeIn(PainColor, painTexture, 0.75f);
             // Two seconds between bites. Update counts this down and clamps it to zero.
             Counter = 2f;

@@ -355,7 +355,7 @@ public class damageSmartZombieController : MonoBehaviour {
             SoundController.Static.playSoundFromName("ZomieRoar2");
             zombiehealth -= 1;
 
-            GameObject a = Instantiate(bloodEffect, Hit.transform.position, Hit.transform.rotation) as GameObject;
+            GameObject a = Instantiate(bloodEffect, Hit.transform.position, Hit.transform.rotation);
             Destroy(a, 0.06f);
             // Bar loss per bullet matches the gun: 0.25, 0.5, or 1 for gun 2 and above, so 4, 2 or
             // 1 hits kill.
@@ -395,7 +395,7 @@ public class damageSmartZombieController : MonoBehaviour {
             SoundController.Static.playSoundFromName("ZomieRoar");
             Ace_IngameUiControl.Static.inGameKillsCount++;
             Ace_IngameUiControl.Static.inGameCashCount += 5;
-            GameObject a = Instantiate(DeadZombie, Hit.gameObject.transform.position, Hit.gameObject.transform.rotation) as GameObject;
+            GameObject a = Instantiate(DeadZombie, Hit.gameObject.transform.position, Hit.gameObject.transform.rotation);
             Destroy(a, 1.1f);
 
         }

@@ -35,7 +35,7 @@ public class enemyhealth : MonoBehaviour {
 			
 		case enemy.dead:
 
-				dead = Instantiate (deadReplacement, transform.position, transform.rotation) as Transform;
+				dead = Instantiate (deadReplacement, transform.position, transform.rotation);
 				Destroy (	dead.gameObject, 1f);
 				Destroy(gameObject);
 			break;

@@ -103,7 +103,7 @@ public class playerCarControl : MonoBehaviour
 
     void fireBullet(Transform gunPosition, BulletController.BulletMove side)
     {
-        GameObject firedBullet = Instantiate(bullet, gunPosition.position, gunPosition.rotation) as GameObject;
+        GameObject firedBullet = Instantiate(bullet, gunPosition.position, gunPosition.rotation);
         firedBullet.GetComponent<BulletController>().PresentMoveSide = side;
         Destroy(firedBullet, bulletLifeTime);
     }
