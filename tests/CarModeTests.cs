@@ -68,7 +68,7 @@ public class CarModeTests : EngineTest
     static AnimationCurve Line(float from, float to) { return new AnimationCurve(new Keyframe(0, from), new Keyframe(1, to)); }
 
     [Fact]
-    public void C1_PlayStartsAfterTwoAndAHalfScaledSeconds()
+    public void PlayStartsAfterTwoAndAHalfScaledSeconds()
     {
         Ace_IngameUiControl hud = StartCarPlay();
         TutorialButtonSequencer steps = GameObject.Find("Tutorial").GetComponent<TutorialButtonSequencer>();
@@ -97,7 +97,7 @@ public class CarModeTests : EngineTest
     }
 
     [Fact]
-    public void C2_CarDrivesForwardAndSteersByKeysButtonsAndTilt()
+    public void CarDrivesForwardAndSteersByKeysButtonsAndTilt()
     {
         PlayerPrefs.SetInt("control", 2);
         StartCarPlay();
@@ -144,7 +144,7 @@ public class CarModeTests : EngineTest
     }
 
     [Fact]
-    public void C3_TrafficAndZombiesSpawnAheadOnlyWhileTheGameRuns()
+    public void TrafficAndZombiesSpawnAheadOnlyWhileTheGameRuns()
     {
         PlayerPrefs.SetInt("control", 2);
         StartCarPlay();
@@ -179,7 +179,7 @@ public class CarModeTests : EngineTest
     }
 
     [Fact]
-    public void C4_SmartZombiesRunJumpRideAndAreKilled()
+    public void SmartZombiesRunJumpRideAndAreKilled()
     {
         PlayerPrefs.SetInt("gunindex", 1);
         Ace_IngameUiControl hud = Parked();
@@ -232,7 +232,7 @@ public class CarModeTests : EngineTest
     }
 
     [Fact]
-    public void C5_NormalZombiesWalkAndDieOnTheCarTrigger()
+    public void NormalZombiesWalkAndDieOnTheCarTrigger()
     {
         Ace_IngameUiControl hud = Parked();
         GameObject normal = GameController.Static.NormalZombie[0];
@@ -262,7 +262,7 @@ public class CarModeTests : EngineTest
     }
 
     [Fact]
-    public void C6_FourGunsFireFromTheirPointsWithAFlash()
+    public void FourGunsFireFromTheirPointsWithAFlash()
     {
         Ace_IngameUiControl hud = Parked();
         playerCarControl car = playerCarControl.Static;
@@ -303,7 +303,7 @@ public class CarModeTests : EngineTest
     }
 
     [Fact]
-    public void C7_NitroBoostsForFiveSecondsWhileChargesLast()
+    public void NitroBoostsForFiveSecondsWhileChargesLast()
     {
         Ace_IngameUiControl hud = Play();
         EngineHost.Press(KeyCode.RightArrow);
@@ -334,7 +334,7 @@ public class CarModeTests : EngineTest
     }
 
     [Fact]
-    public void C8_HudCountsMetresPerGameSecondAndShowsTheBest()
+    public void HudCountsMetresPerGameSecondAndShowsTheBest()
     {
         PlayerPrefs.SetFloat("BestDistance", 7);
         Ace_IngameUiControl hud = Parked();
@@ -351,7 +351,7 @@ public class CarModeTests : EngineTest
     }
 
     [Fact]
-    public void C9_PauseResumeExitPlayAgainAndHome()
+    public void PauseResumeExitPlayAgainAndHome()
     {
         Ace_IngameUiControl hud = Play();
         soundMain music = soundMain.sound;
@@ -398,7 +398,7 @@ public class CarModeTests : EngineTest
     }
 
     [Fact]
-    public void C10_LevelCompletesAtTwentyMetresPerLevelAndUnlocksTheNext()
+    public void LevelCompletesAtTwentyMetresPerLevelAndUnlocksTheNext()
     {
         // From a fresh install, the first level button of the menu: saved level 0 completes at 20 m.
         GameObject menu = Root();
@@ -430,7 +430,7 @@ public class CarModeTests : EngineTest
     }
 
     [Fact]
-    public void C11_CrashOrEmptyHealthEndsTheRunWithTheEndMenuAndAnAd()
+    public void CrashOrEmptyHealthEndsTheRunWithTheEndMenuAndAnAd()
     {
         Ace_IngameUiControl hud = Play();
         for (int i = 0; i < 300 && hud.HudMenu.activeSelf; i++) EngineHost.Frame();
@@ -458,7 +458,7 @@ public class CarModeTests : EngineTest
     }
 
     [Fact]
-    public void C12_CameraAndEffectScriptsFollowTheirRules()
+    public void CameraAndEffectScriptsFollowTheirRules()
     {
         GameObject root = Root();
         GameObject cam = Obj("Camera", root, "MainCamera");
@@ -553,7 +553,7 @@ public class CarModeTests : EngineTest
     }
 
     [Fact]
-    public void C13_SoundsTakeTheFreeSourceAndMusicPlaysAndStops()
+    public void SoundsTakeTheFreeSourceAndMusicPlaysAndStops()
     {
         StartCarPlay();
         SoundController sound = SoundController.Static;

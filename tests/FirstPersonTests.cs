@@ -136,7 +136,7 @@ public class FirstPersonTests : EngineTest
     static void Buy(WeaponCaches shop, int i) { EventSystem.current.SetSelectedGameObject(GameObject.Find("Buy" + i)); shop.PurchaseWeapons("" + i); }
 
     [Fact]
-    public void F1_LevelSetupGunsPatrolAndSpawns()
+    public void LevelSetupGunsPatrolAndSpawns()
     {
         PlayerPrefs.SetInt("level", 1); PlayerPrefs.SetInt("gunindex", 3);
         GameObject root = Root();
@@ -166,7 +166,7 @@ public class FirstPersonTests : EngineTest
     }
 
     [Fact]
-    public void F2_AttackersChaseAndKillTheHostage()
+    public void AttackersChaseAndKillTheHostage()
     {
         System.Func<GameObject, GameObject>[] attackers = { r => Biter(r, -3, 60).gameObject, Male, Dog };
         foreach (System.Func<GameObject, GameObject> attacker in attackers)
@@ -186,7 +186,7 @@ public class FirstPersonTests : EngineTest
     }
 
     [Fact]
-    public void F3_EnemiesDieIntoBodiesThatGoAndPayKillsAndCash()
+    public void EnemiesDieIntoBodiesThatGoAndPayKillsAndCash()
     {
         GameObject root = Root();
         Cash cash = CashHud(root);
@@ -214,7 +214,7 @@ public class FirstPersonTests : EngineTest
     }
 
     [Fact]
-    public void F4_GameOverAndLevelCompleteButtons()
+    public void GameOverAndLevelCompleteButtons()
     {
         EngineHost.AddScene("3dMenu", null);
         Open("GamePlay", LevelMenus);
@@ -237,7 +237,7 @@ public class FirstPersonTests : EngineTest
     }
 
     [Fact]
-    public void T1_MenuPanelsSceneLoadsAndGunPreviews()
+    public void MenuPanelsSceneLoadsAndGunPreviews()
     {
         MenuHandler m = Menu(Root(), out GameObject[] panels);
         m.Play(); m.TTM_EnvironmentSelect();
@@ -266,7 +266,7 @@ public class FirstPersonTests : EngineTest
     }
 
     [Fact]
-    public void T2_TimeTrialCountdownToSuccess_FailureWaitsWhilePaused()
+    public void TimeTrialCountdownToSuccess_FailureWaitsWhilePaused()
     {
         Timer.TimeCount = 65;
         Open("TimeTrialMode1", TrialScene);
@@ -289,7 +289,7 @@ public class FirstPersonTests : EngineTest
     }
 
     [Fact]
-    public void T3_SurvivalObjectiveAndPause_ResultWaitsWhilePaused()
+    public void SurvivalObjectiveAndPause_ResultWaitsWhilePaused()
     {
         Open("SurvivalMode1", SurvivalScene);
         Assert.True(sm.Objective.activeSelf);
@@ -307,7 +307,7 @@ public class FirstPersonTests : EngineTest
     }
 
     [Fact]
-    public void T4_WeaponShopChargesACoveredPriceOnce_AlertWaitsWhilePaused()
+    public void WeaponShopChargesACoveredPriceOnce_AlertWaitsWhilePaused()
     {
         PlayerPrefs.SetInt("isWeapon2Purchased", 1);
         WeaponCaches shop = Shop(299);

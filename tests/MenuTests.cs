@@ -102,7 +102,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void M1_SplashLoadsMenuAfter2sOrOnClick_EscapeQuits()
+    public void SplashLoadsMenuAfter2sOrOnClick_EscapeQuits()
     {
         EngineHost.AddScene("Splash", () => Obj("Splash", null).AddComponent<SpalshScreen>());
         EngineHost.AddScene("Mainmenu", null);
@@ -120,7 +120,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void M2_MainMenuPlayCreditsStoreAndExit()
+    public void MainMenuPlayCreditsStoreAndExit()
     {
         GameObject main = G("Main"), credits = G("Credits", false), hub = G("Hub", false), player = G("Player"), exit = G("ExitPanel", false);
         var m = main.AddComponent<MainMenu>();
@@ -147,7 +147,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void M3_EquipmentHubOpensEachScreen()
+    public void EquipmentHubOpensEachScreen()
     {
         GameObject hub = G("Hub");
         var h = hub.AddComponent<CurrentEquipment>();
@@ -173,7 +173,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void M4_ModeOpensLevelListsAndALevelIsChosen()
+    public void ModeOpensLevelListsAndALevelIsChosen()
     {
         GameObject mode = G("Mode"), levels = G("CarLevels", false);
         var m = mode.AddComponent<Mode>();
@@ -204,7 +204,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void M5_ControlLayoutsSaveControlAndShowLoading()
+    public void ControlLayoutsSaveControlAndShowLoading()
     {
         GameObject panel = G("Controls");
         var c = panel.AddComponent<ControlSelection>();
@@ -225,7 +225,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void M6_LoadingScreensSpinThenLoadTheirScene()
+    public void LoadingScreensSpinThenLoadTheirScene()
     {
         EngineHost.AddScene("CarPlay", null);
         EngineHost.AddScene("GamePlay", null);
@@ -247,7 +247,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void M7_GunsBrowseBuyAndSelect()
+    public void GunsBrowseBuyAndSelect()
     {
         Coins = 5000;
         var g = Guns();
@@ -277,7 +277,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void M8_VehiclesBrowseBuyAndSelect()
+    public void VehiclesBrowseBuyAndSelect()
     {
         Coins = 2000;
         var v = Vehicles();
@@ -300,7 +300,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void M9_NitroStoreBuysUpgradesAndShowsSavedOnes()
+    public void NitroStoreBuysUpgradesAndShowsSavedOnes()
     {
         Set("Nitrous2", 2);
         Coins = 250;
@@ -322,7 +322,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void M10_BackKeyStepsBackThenQuits()
+    public void BackKeyStepsBackThenQuits()
     {
         GameObject main = G("Main", false), hub = G("Hub", false), guns = G("Guns"), back = G("BackButton");
         var h = Add<BackButtonHandler>(root);
@@ -343,7 +343,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void M11_PreviewsAnimateHoldAndTurn()
+    public void PreviewsAnimateHoldAndTurn()
     {
         var cam = Obj("Camera", root, "MainCamera").AddComponent<Camera>();
         cam.transform.position = new Vector3(0, 2, -10);
@@ -385,7 +385,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void E1_WaypointNodeLeavesTheListOnlyWhileEditing()
+    public void WaypointNodeLeavesTheListOnlyWhileEditing()
     {
         var manager = Add<WaypointManager>(root);
         GameObject a = Add<WaypointNode>(root).gameObject, b = Add<WaypointNode>(root).gameObject;
